@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class reklam : MonoBehaviour {
+
+	// Raised by the menu button so the menu shows its ad.
+	public static bool reklamkontrol;
+}
