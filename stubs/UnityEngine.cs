@@ -46,6 +46,7 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public string tag => gameObject.tag;
+		public Transform transform => gameObject.transform;
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
 	}
 
