@@ -1,4 +1,4 @@
-// The engine's part: builds a level scene of the real scripts, runs its frames, reads commands.
+// The engine's part: builds a level scene of the real scripts, runs frames, reads commands.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -35,7 +35,7 @@ public static class oyuncu
 		return nesne;
 	}
 
-	// Wired as in the inspector; the Menu scene holds no script of this project.
+	// Wired as in the inspector; the Menu scene has no script of ours.
 	static void yukle (string level)
 	{
 		sahne.Clear ();

@@ -76,9 +76,9 @@ public class testcontrol : MonoBehaviour {
 			Invoke("winneroldu", 2.0f);
 		}
 
-		// Below 1 the text already shows 0, so time is clamped to 0 and the fail screen is queued,
+		// Else, below 1 the text shows 0, so time is clamped to 0 and the fail screen is queued,
 		// again on every step.
-		if (zaman <= 1) {
+		else if (zaman <= 1) {
 			zaman = 0f;
 			Invoke ("failoldu", 2.0f);
 		}
@@ -120,6 +120,7 @@ public class testcontrol : MonoBehaviour {
 		if (Input.GetKey(KeyCode.L)) {
 			zoomvalue -= Time.deltaTime;
 		}
+		zoomslider.value = zoomvalue;
 	}
 
 	void Update() {

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 	public class GameObject
 	{
-		public string tag = "Untagged";
+		public string tag;
 		public bool activeSelf = true;
 		public Transform transform = new ();
 		readonly List<Component> components = new ();
@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time) { pending.Add ((Time.time + time, this, methodName)); }
 
-		// Run by the host after each step: each invoke that is due runs once.
+		// Run by the host after each step: each due invoke runs once.
 		public static void RunDueInvokes ()
 		{
 			var due = pending.Where (p => p.time <= Time.time).ToList ();

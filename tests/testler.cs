@@ -71,7 +71,7 @@ public class testler
 		Func<int> acilan = () => Enumerable.Range (2, 19).Sum (n => PlayerPrefs.GetInt ("n" + n));
 		int once = acilan ();
 		oyuncu.ac ("20");
-		Assert.True (oyna ("kill", "kill", "kill", "wait 2.1").wincanvas.activeSelf);
+		Assert.True (oyna ("wait 27.5", "kill", "kill", "kill", "wait 4").wincanvas.activeSelf);
 		Assert.Equal (once, acilan ());
 		oyuncu.ac ("19");
 		Assert.False (oyna ("kill", "kill", "kill", "wait 1.9").wincanvas.activeSelf);
